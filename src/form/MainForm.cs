@@ -339,7 +339,7 @@ namespace TXFFC.form {
 				pos[i] = betOrder.pos[i] + 1;
 			}
 			item.SubItems.AddRange(new string[] { string.Format("方案{0}", betOrder.planIndex+1), pos.IntArrayToString(null), betOrder.piece.ToString(), betOrder.cost.ToString("F3"), string.Format("{0}/{1}",betOrder.curRight,betOrder.maxRight),string.Format("{0}/{1}",betOrder.curError,betOrder.maxError) });
-			if(OrderState.NONE == betOrder.state) {
+			if(OrderState.NO_OPEN == betOrder.state) {
 				item.SubItems.Add("未开奖");
 			} else if(OrderState.RIGHT == betOrder.state) {
 				item.SubItems.Add("中");

@@ -76,6 +76,8 @@ namespace TXFFC.net {
             // The scalar fields go as form parameters; the order list is sent as one JSON string
             // in "order".
             request.AddObject(packet, new string[] { "lottery", "issue", "betType", "sourceType" });
+            // RestSharp 106.15 的请求默认没有 JSON 序列化器
+            request.JsonSerializer = new RestSharp.Serialization.Json.JsonSerializer();
             request.AddParameter("order", request.JsonSerializer.Serialize(packet.order));
             return restClient.ExecuteTaskAsync(request);
         }

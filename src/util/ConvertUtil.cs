@@ -3,13 +3,13 @@ using System.Linq;
 using System.Text;
 
 namespace TXFFC.util {
-    class ConvertUtil {
+    static class ConvertUtil {
         /// <summary>
         /// Null or empty input gives null, not an empty array. With separators, an empty piece such
         /// as "1,,2" throws FormatException. Without them, each character is one digit: "123" gives
         /// {1,2,3}.
         /// </summary>
-        public static int[] StringToIntArray(string str, params char[] separator) {
+        public static int[] StringToIntArray(this string str, params char[] separator) {
             if (string.IsNullOrEmpty(str)) {
                 return null;
             }
@@ -34,7 +34,7 @@ namespace TXFFC.util {
         /// The separator goes only between items: {1,2} with "," gives "1,2". A null separator just
         /// concatenates.
         /// </summary>
-        public static string IntArrayToString(int[] arr, string separator = null) {
+        public static string IntArrayToString(this int[] arr, string separator = null) {
             StringBuilder sb = new StringBuilder();
             for(int i = 0; i < arr.Length; i ++) {
                 sb.Append(arr[i]);

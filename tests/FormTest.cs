@@ -1,0 +1,93 @@
+using NUnit.Framework;
+using System;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using TXFFC.form;
+using TXFFC.model;
+using TXFFC.util;
+
+namespace TXFFC.tests {
+    /// <summary>
+    /// 窗体测试，在 Xvfb 下运行
+    /// </summary>
+    [Apartment(ApartmentState.STA)]
+    public class FormTest {
+        [Test]
+        public void LoginWithTheStandInAccountEndsWithOk() {
+            UserModel.Instance.Account = null;
+            using (LoginForm form = new LoginForm()) {
+                form.Shown += (s, e) => {
+                    Helper.Field<TextBox>(form, "txtAccount").Text = StandIn.Account;
+                    Helper.Field<TextBox>(form, "txtPassword").Text = StandIn.Password;
+                    Helper.Field<Button>(form, "btnLogin").PerformClick();
+                };
+                using (System.Windows.Forms.Timer guard = new System.Windows.Forms.Timer() { Interval = 15000 }) {
+                    guard.Tick += (s, e) => form.Close();
+                    guard.Start();
+                    form.ShowDialog();
+                }
+                Assert.AreEqual(DialogResult.OK, form.DialogResult);
+            }
+            Assert.AreEqual(StandIn.Account, UserModel.Instance.Account);
+        }
+
+        private static MainForm OpenMainForm() {
+            MainForm form = new MainForm();
+            form.Show();
+            return form;
+        }
+
+        private static void CloseMainForm(MainForm form) {
+            Helper.Call(form, "MainForm_FormClosed", form, null);
+            form.Dispose();
+        }
+
+        [Test]
+        public void SettingsComeBackInTheNextRun() {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            string old = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = dir;
+            try {
+                MainForm form = OpenMainForm();
+                Helper.Field<ComboBox>(form, "cbxMoneyModel").SelectedIndex = 1;
+                Helper.Field<TextBox>(form, "txtStopProfit").Text = "300";
+                Helper.Field<TextBox>(form, "txtStopLoss").Text = "500";
+                Helper.Field<TextBox>(form, "txtBack").Text = "50";
+                Helper.Field<TextBox>(form, "txtProfitChange").Text = "100";
+                Helper.Field<TextBox>(form, "txtIssueCount").Text = "30";
+                Helper.Field<TextBox>(form, "txtCodeCount").Text = "60";
+                Helper.Field<TextBox>(form, "txtMoniStep").Text = "1,2,4";
+                Helper.Field<TextBox>(form, "txtRealStep").Text = "1,3,9";
+                Helper.Field<TextBox>(form, "txtMonitor").Text = "101";
+                Helper.Field<CheckBox>(form, "cbPos2").Checked = true;
+                Helper.Field<CheckBox>(form, "cbPos10").Checked = true;
+                Assert.IsTrue((bool)Helper.Call(form, "SaveSettings"));
+                CloseMainForm(form);
+
+                // 重新启动：清掉内存中的设置，从文件读取
+                typeof(UserData).GetField("values", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+                form = OpenMainForm();
+                Assert.AreEqual(1, Helper.Field<ComboBox>(form, "cbxMoneyModel").SelectedIndex);
+                Assert.AreEqual("300", Helper.Field<TextBox>(form, "txtStopProfit").Text);
+                Assert.AreEqual("500", Helper.Field<TextBox>(form, "txtStopLoss").Text);
+                Assert.AreEqual("50", Helper.Field<TextBox>(form, "txtBack").Text);
+                Assert.AreEqual("100", Helper.Field<TextBox>(form, "txtProfitChange").Text);
+                Assert.AreEqual("30", Helper.Field<TextBox>(form, "txtIssueCount").Text);
+                Assert.AreEqual("60", Helper.Field<TextBox>(form, "txtCodeCount").Text);
+                Assert.AreEqual("1,2,4", Helper.Field<TextBox>(form, "txtMoniStep").Text);
+                Assert.AreEqual("1,3,9", Helper.Field<TextBox>(form, "txtRealStep").Text);
+                Assert.AreEqual("101", Helper.Field<TextBox>(form, "txtMonitor").Text);
+                Assert.IsTrue(Helper.Field<CheckBox>(form, "cbPos2").Checked);
+                Assert.IsTrue(Helper.Field<CheckBox>(form, "cbPos10").Checked);
+                Assert.IsFalse(Helper.Field<CheckBox>(form, "cbPos1").Checked);
+                CloseMainForm(form);
+            } finally {
+                Environment.CurrentDirectory = old;
+                Directory.Delete(dir, true);
+            }
+        }
+    }
+}
