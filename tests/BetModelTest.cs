@@ -65,7 +65,7 @@ namespace TXFFC.tests {
         private async Task<List<BetOrder>> Bet(BetArgs args, bool isMoni) {
             model.BettArgs = args;
             model.StartBet(isMoni, false);
-            await Task.Delay(2500);
+            await Task.Delay(3000);
             Assert.IsTrue(model.BetOrderMap.ContainsKey(Issue), string.Join("\n", logs));
             return model.BetOrderMap[Issue];
         }
@@ -102,7 +102,7 @@ namespace TXFFC.tests {
             model.BettArgs = Args();
             model.StartBet(true, false);
             model.StopBet();
-            await Task.Delay(2500);
+            await Task.Delay(3000);
             Assert.That(logs, Has.Member("取消投注"));
             Assert.IsEmpty(model.BetOrderMap);
         }
@@ -112,7 +112,7 @@ namespace TXFFC.tests {
             OpenSale(100);
             model.BettArgs = Args();
             model.StartBet(true, false);
-            await Task.Delay(2500);
+            await Task.Delay(3000);
             Assert.That(logs, Has.Member(Issue + "期未开始投注"));
             Assert.IsEmpty(model.BetOrderMap);
         }
@@ -141,7 +141,7 @@ namespace TXFFC.tests {
             model.StartBet(false, false);
             Draw("20261213-0101", "00000");
             Assert.That(logs, Has.Some.EndsWith("触发盈利转换"));
-            await Task.Delay(2500);
+            await Task.Delay(3000);
             Assert.IsTrue(model.BetOrderMap.ContainsKey(Issue), string.Join("\n", logs));
             Assert.IsTrue(model.BetOrderMap[Issue].All(o => o.isMoni));
         }

@@ -22,8 +22,8 @@ namespace TXFFC.form {
 			RespLogin resp = (RespLogin)param;
 			btnLogin.Enabled = true;
 			if(resp.code == 0) {
+				// 模态对话框设置结果后即关闭
 				this.DialogResult = DialogResult.OK;
-				this.Close();
 			} else {
 				MessageBox.Show(this, resp.msg);
 			}
