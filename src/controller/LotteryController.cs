@@ -60,7 +60,7 @@ namespace TXFFC.controller {
                 IssueInfoModel.Instance.SaveIssueInfo(resp);
                 if (isNew) {
                     EventController.Instance.DispatchEvent(EventType.RUN_LOTTERY,
-                        new RunLotteryEventArgs() { issue = last.issue, code = last.code.Replace(",", "").ToCharArray() });
+                        new RunLotteryEventArgs() { issue = last.issue, code = IssueInfoModel.Instance.RecordMap[last.issue].code });
                 }
             } catch (Exception e) {
                 AddLog($"获取开奖信息失败：{e.Message}");
