@@ -75,6 +75,10 @@ def money():
     return '%.3f' % balance
 
 
+def cost(item):
+    return item['nums'] * item['piece'] * item['price']
+
+
 def add_order(form):
     global balance, project_id
     issue, start, end = slot(time.time())
@@ -83,7 +87,7 @@ def add_order(form):
     if form.get('issue') != issue or time.time() >= close_time(start, end):
         return {'code': 3, 'msg': '%s期不在销售中' % form.get('issue')}
     items = json.loads(form.get('order', '[]'))
-    amount = sum(item['nums'] * item['piece'] * item['price'] for item in items)
+    amount = sum(cost(item) for item in items)
     if amount > balance + 1e-9:
         return {'code': 4, 'msg': '余额不足'}
     balance -= amount
@@ -94,7 +98,7 @@ def add_order(form):
         codes = [c.replace(',', '') for c in item['code'].split('|')]
         bets.setdefault(issue, []).append((pos, codes, item['piece'], item['price'], item['odds']))
         orders.append({'index': i, 'success': True, 'code': 0, 'msg': '', 'nums': item['nums'],
-                       'money': item['nums'] * item['piece'] * item['price'], 'count': item['nums'],
+                       'money': cost(item), 'count': item['nums'],
                        'orderItemId': '%d-%d' % (project_id, i)})
     return {'code': 0, 'msg': '', 'result': {'project_id': project_id,
                                               'money': {'avail': money(), 'block': '0.000'},
