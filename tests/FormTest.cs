@@ -4,6 +4,7 @@ using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using TXFFC.controller;
 using TXFFC.form;
 using TXFFC.model;
 using TXFFC.util;
@@ -44,13 +45,23 @@ namespace TXFFC.tests {
             form.Dispose();
         }
 
-        [Test]
-        public void SettingsComeBackInTheNextRun() {
+        // 在临时工作目录中运行
+        private static void InTempDirectory(Action<string> body) {
             string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
             string old = Environment.CurrentDirectory;
             Environment.CurrentDirectory = dir;
             try {
+                body(dir);
+            } finally {
+                Environment.CurrentDirectory = old;
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Test]
+        public void SettingsComeBackInTheNextRun() {
+            InTempDirectory(dir => {
                 MainForm form = OpenMainForm();
                 Helper.Field<ComboBox>(form, "cbxMoneyModel").SelectedIndex = 1;
                 Helper.Field<TextBox>(form, "txtStopProfit").Text = "300";
@@ -84,10 +95,27 @@ namespace TXFFC.tests {
                 Assert.IsTrue(Helper.Field<CheckBox>(form, "cbPos10").Checked);
                 Assert.IsFalse(Helper.Field<CheckBox>(form, "cbPos1").Checked);
                 CloseMainForm(form);
-            } finally {
-                Environment.CurrentDirectory = old;
-                Directory.Delete(dir, true);
-            }
+            });
+        }
+
+        [Test]
+        public void TrayExitWritesTheLogAndEndsTheRun() {
+            InTempDirectory(dir => {
+                MainForm form = new MainForm();
+                // Mono 以 ASCII 保存纯文本，日志行用 ASCII
+                form.Shown += (s, e) => {
+                    EventController.Instance.DispatchEvent(EventType.ADD_LOG, "20261214-0453 log line");
+                    Helper.Call(form, "toolStripMenuItem1_Click", form, EventArgs.Empty);
+                };
+                bool timedOut = false;
+                using (System.Windows.Forms.Timer guard = new System.Windows.Forms.Timer() { Interval = 15000 }) {
+                    guard.Tick += (s, e) => { timedOut = true; Application.ExitThread(); };
+                    guard.Start();
+                    Application.Run(form);
+                }
+                Assert.IsFalse(timedOut);
+                StringAssert.Contains("20261214-0453 log line", File.ReadAllText(Path.Combine(dir, "log.txt")));
+            });
         }
     }
 }

@@ -380,6 +380,9 @@ namespace TXFFC.form {
 		}
 		// notify icon菜单中的退出按钮
 		private void toolStripMenuItem1_Click(object sender, EventArgs e) {
+			// Mono 的 Application.Exit 不触发 FormClosed，先在此收尾；托盘图标先隐藏，进程才能正常结束
+			MainForm_FormClosed(this, new FormClosedEventArgs(CloseReason.ApplicationExitCall));
+			notifyIcon.Visible = false;
 			Application.Exit();
 		}
 		// notify icon的双击
@@ -391,7 +394,8 @@ namespace TXFFC.form {
 		// 点击关闭按键
 		private void MainForm_FormClosing(object sender, FormClosingEventArgs e) {
 			// Only a user close hides the window to the tray. Application.Exit from the tray menu
-			// closes it for real, and FormClosed then runs.
+			// closes it for real; the tray handler has already done FormClosed's work, since Mono
+			// raises no FormClosed there.
 			if(e.CloseReason == CloseReason.UserClosing) {
 				e.Cancel = true;
 				this.WindowState = FormWindowState.Minimized;
