@@ -102,9 +102,8 @@ namespace TXFFC.tests {
         public void TrayExitWritesTheLogAndEndsTheRun() {
             InTempDirectory(dir => {
                 MainForm form = new MainForm();
-                // Mono 以 ASCII 保存纯文本，日志行用 ASCII
                 form.Shown += (s, e) => {
-                    EventController.Instance.DispatchEvent(EventType.ADD_LOG, "20261214-0453 log line");
+                    EventController.Instance.DispatchEvent(EventType.ADD_LOG, "20261214-0453期方案1已投注，倍数1，模拟");
                     Helper.Call(form, "toolStripMenuItem1_Click", form, EventArgs.Empty);
                 };
                 bool timedOut = false;
@@ -114,7 +113,7 @@ namespace TXFFC.tests {
                     Application.Run(form);
                 }
                 Assert.IsFalse(timedOut);
-                StringAssert.Contains("20261214-0453 log line", File.ReadAllText(Path.Combine(dir, "log.txt")));
+                StringAssert.Contains("20261214-0453期方案1已投注，倍数1，模拟", File.ReadAllText(Path.Combine(dir, "log.txt")));
             });
         }
     }

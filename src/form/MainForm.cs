@@ -375,7 +375,8 @@ namespace TXFFC.form {
 		// 日志写入文件
 		private void WriteLogToFile() {
 			if(!String.IsNullOrEmpty(richLog.Text)) {
-				richLog.SaveFile(Environment.CurrentDirectory + "/log.txt", RichTextBoxStreamType.PlainText);
+				// Mono 的 SaveFile 以 ASCII 写纯文本，中文会变成问号，直接写文本
+				File.WriteAllText(Environment.CurrentDirectory + "/log.txt", richLog.Text);
 			}
 		}
 		// notify icon菜单中的退出按钮
