@@ -1,6 +1,8 @@
 using NUnit.Framework;
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -96,6 +98,25 @@ namespace TXFFC.tests {
                 Assert.IsFalse(Helper.Field<CheckBox>(form, "cbPos1").Checked);
                 CloseMainForm(form);
             });
+        }
+
+        [Test]
+        public void BetLogListsNewerIssuesFirstAndPlansInOrder() {
+            // 最新一期的两个方案先记入，其余按时间先后
+            Dictionary<string, List<BetOrder>> map = BetModel.Instance.BetOrderMap;
+            map.Clear();
+            for (int i = 0; i < 21; i++) {
+                string issue = $"20261214-{(i + 20) % 21 + 1:D4}";
+                map.Add(issue, new List<BetOrder>() { new BetOrder() { issue = issue, planIndex = 0, pos = new[] { 0, 1 } },
+                    new BetOrder() { issue = issue, planIndex = 1, pos = new[] { 3, 4 } } });
+            }
+            MainForm form = OpenMainForm();
+            Helper.Call(form, "OnOrderBalance", (object)null);
+            List<BetOrder> orders = Helper.Field<List<BetOrder>>(form, "betOrders");
+            map.Clear();
+            CloseMainForm(form);
+            Assert.AreEqual(Enumerable.Range(1, 21).Reverse().SelectMany(i => new[] { $"20261214-{i:D4}/0", $"20261214-{i:D4}/1" }),
+                orders.Select(o => o.issue + "/" + o.planIndex));
         }
 
         [Test]

@@ -71,6 +71,20 @@ namespace TXFFC.tests {
         }
 
         [Test]
+        public void MarkovCountsOnlyTheCurrentHistoryOnEachCall() {
+            int[] pos = { 0, 1 };
+            MarkovStrategy strategy = new MarkovStrategy(10, 95);
+            strategy.GetCode(pos);
+            // 新开一期后再取号，应与只看当前历史的新实例相同
+            IssueInfoModel.Instance.HistoryRecords.Insert(0, new RecordData() { issue = "20261213-0100", code = "34034".ToCharArray() });
+            strategy.GetCode(pos);
+            MarkovStrategy fresh = new MarkovStrategy(10, 95);
+            fresh.GetCode(pos);
+            Assert.AreEqual(Helper.Field<float[]>(fresh, "probVec"), Helper.Field<float[]>(strategy, "probVec"));
+            Assert.AreEqual(Helper.Field<float[][]>(fresh, "probMatrix"), Helper.Field<float[][]>(strategy, "probMatrix"));
+        }
+
+        [Test]
         public void CodesAndPositionsArePostedOneBased() {
             Assert.AreEqual("0,7|4,5", CodeUtil.FormatCodeForPost(new List<string>() { "07", "45" }));
             Assert.AreEqual("4,5", CodeUtil.FormatPosForPost(new[] { 3, 4 }));

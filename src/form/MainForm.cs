@@ -60,7 +60,8 @@ namespace TXFFC.form {
 				btnStopBet.Enabled = false;
 				lblState.Text = "导入中...";
 				await IssueInfoModel.Instance.ImportRecordFromFile(path);
-				btnStartBet.Enabled = true;
+				// 投注中开始按钮保持禁用
+				btnStartBet.Enabled = !BetModel.Instance.IsStart;
 				btnStopBet.Enabled = true;
 				lblState.Text = string.Format("导入完成，{0}期数据", IssueInfoModel.Instance.HistoryRecords.Count);
 				LotteryController.Instance.GetIssueInfo();
@@ -112,7 +113,7 @@ namespace TXFFC.form {
 			// plans run in ascending planIndex.
 			this.betOrders.Sort((v1, v2) => {
 				if(v1.issue.Equals(v2.issue)) {
-					return v1.planIndex > v2.planIndex ? 1 : -1;
+					return v1.planIndex.CompareTo(v2.planIndex);
 				} else {
 					return v2.issue.CompareTo(v1.issue);
 				}
@@ -176,8 +177,8 @@ namespace TXFFC.form {
 				// Index 0..3 maps to 0.002, 0.02, 0.2, 2, the same order as the combo box items. A
 				// new item must keep this factor-of-ten pattern.
 				args.moneyModel = (float)(0.002 * Math.Pow(10, this.cbxMoneyModel.SelectedIndex));
-				// All parsing happens before anything is stored. If any field throws
-				// FormatException, no setting is saved and BettArgs is left unchanged.
+				// All parsing happens before anything is stored. If any field throws FormatException
+				// or OverflowException, no setting is saved and BettArgs is left unchanged.
 				args.issueCount = Convert.ToInt32(txtIssueCount.Text);
 				args.back = Convert.ToSingle(txtBack.Text);
 				args.profitChange = Convert.ToSingle(txtProfitChange.Text);
@@ -230,7 +231,7 @@ namespace TXFFC.form {
 				}
 				BetModel.Instance.BettArgs = args;
 				return true;
-			} catch(FormatException e) {
+			} catch(Exception e) when(e is FormatException || e is OverflowException) {
 				MessageBox.Show(this, e.Message);
 				return false;
 			}

@@ -25,6 +25,7 @@ namespace TXFFC.model
         public float RealProfit { get => realProfit; set => realProfit = value; }
         internal BetArgs BettArgs { get => betArgs; set => betArgs = value; }
         internal Dictionary<string, List<BetOrder>> BetOrderMap { get => betOrderMap; }
+        public bool IsStart { get => isStart; }
 
         private List<BetPlan> betPlans = new List<BetPlan>();
         /// <summary>

@@ -53,19 +53,19 @@ namespace TXFFC.model {
             this.historyRecords.Clear();
             this.recordMap.Clear();
             return Task.Run(() => {
-                StreamReader reader = File.OpenText(path);
-                string line = string.Empty;
-                while ((line = reader.ReadLine()) != null) {
-                    RecordData recordData = new RecordData();
-                    string[] contents = line.Split('\t');
-                    if (contents.Length == 2 && contents[1].Length == 5) {
-                        recordData.issue = "20" + contents[0];
-                        recordData.code = contents[1].ToCharArray();
-                        this.historyRecords.Add(recordData);
-                        recordMap.Add(recordData.issue, recordData);
+                using (StreamReader reader = File.OpenText(path)) {
+                    string line = string.Empty;
+                    while ((line = reader.ReadLine()) != null) {
+                        RecordData recordData = new RecordData();
+                        string[] contents = line.Split('\t');
+                        if (contents.Length == 2 && contents[1].Length == 5) {
+                            recordData.issue = "20" + contents[0];
+                            recordData.code = contents[1].ToCharArray();
+                            this.historyRecords.Add(recordData);
+                            recordMap.Add(recordData.issue, recordData);
+                        }
                     }
                 }
-                reader.Close();
             });
 
         }

@@ -129,7 +129,7 @@ namespace TXFFC.strategy {
         }
 
         /// <summary>
-        /// Rows with no observed transitions are left as they were. Every filled row sums to 1.
+        /// Rows with no observed transitions stay at 0. Every filled row sums to 1.
         /// </summary>
         private void CalcProbData() {
             int sum = ArrayUtil.Sum(transfVec);
@@ -150,6 +150,13 @@ namespace TXFFC.strategy {
 
         private void CalcTransfData(int[] pos) {
             List<RecordData> records = IssueInfoModel.Instance.HistoryRecords;
+            // 清掉上次的统计和概率，只按当前历史计算
+            Array.Clear(transfVec, 0, D);
+            Array.Clear(probVec, 0, D);
+            for(int i = 0; i < D; i ++) {
+                Array.Clear(transfMatrix[i], 0, D);
+                Array.Clear(probMatrix[i], 0, D);
+            }
             // This overwrites the field, so a short history lowers the limit for all later calls
             // too.
             issueCount = Math.Min(issueCount, records.Count);

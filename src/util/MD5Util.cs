@@ -8,8 +8,10 @@ namespace TXFFC.util {
         /// Hashes the UTF-8 bytes and returns 32 lowercase hex characters. Null input throws.
         /// </summary>
         public static string GetMd5Hash(string input) {
-            MD5 md5Hash = MD5.Create();
-            byte[] data = md5Hash.ComputeHash(Encoding.UTF8.GetBytes(input));
+            byte[] data;
+            using (MD5 md5Hash = MD5.Create()) {
+                data = md5Hash.ComputeHash(Encoding.UTF8.GetBytes(input));
+            }
             var sBuilder = new StringBuilder();
 
             for (int i = 0; i < data.Length; i ++) {
