@@ -63,7 +63,7 @@ namespace TXFFC.tests {
         }
 
         private async Task<List<BetOrder>> Bet(BetArgs args, bool isMoni) {
-            model.BettArgs = args;
+            model.BetArgs = args;
             model.StartBet(isMoni, false);
             await Task.Delay(3000);
             Assert.IsTrue(model.BetOrderMap.ContainsKey(Issue), string.Join("\n", logs));
@@ -99,7 +99,7 @@ namespace TXFFC.tests {
 
         [Test]
         public async Task StopInsideTheDelayCancelsTheBet() {
-            model.BettArgs = Args();
+            model.BetArgs = Args();
             model.StartBet(true, false);
             model.StopBet();
             await Task.Delay(3000);
@@ -110,7 +110,7 @@ namespace TXFFC.tests {
         [Test]
         public async Task NoBetBeforeTheSaleOpens() {
             OpenSale(100);
-            model.BettArgs = Args();
+            model.BetArgs = Args();
             model.StartBet(true, false);
             await Task.Delay(3000);
             Assert.That(logs, Has.Member(Issue + "期未开始投注"));
@@ -119,7 +119,7 @@ namespace TXFFC.tests {
 
         [Test]
         public void RealProfitLimitsStopBetting() {
-            model.BettArgs = Args();
+            model.BetArgs = Args();
             model.RealProfit = 300;
             model.StartBet(false, true);
             Draw("20261213-0101", "00000");
@@ -137,7 +137,7 @@ namespace TXFFC.tests {
         [Test]
         public async Task ProfitChangeSwitchesRealBettingToSimulation() {
             // 全部号码，监控总能满足；未转换时实战投注会被替身拒绝而没有记录
-            model.BettArgs = Args(codeCount: 100, profitChange: 0);
+            model.BetArgs = Args(codeCount: 100, profitChange: 0);
             model.StartBet(false, false);
             Draw("20261213-0101", "00000");
             Assert.That(logs, Has.Some.EndsWith("触发盈利转换"));

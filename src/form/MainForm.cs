@@ -178,7 +178,7 @@ namespace TXFFC.form {
 				// new item must keep this factor-of-ten pattern.
 				args.moneyModel = (float)(0.002 * Math.Pow(10, this.cbxMoneyModel.SelectedIndex));
 				// All parsing happens before anything is stored. If any field throws FormatException
-				// or OverflowException, no setting is saved and BettArgs is left unchanged.
+				// or OverflowException, no setting is saved and BetArgs is left unchanged.
 				args.issueCount = Convert.ToInt32(txtIssueCount.Text);
 				args.back = Convert.ToSingle(txtBack.Text);
 				args.profitChange = Convert.ToSingle(txtProfitChange.Text);
@@ -229,7 +229,7 @@ namespace TXFFC.form {
 						args.betPos[i][j] = arr[j] - 1;
 					}
 				}
-				BetModel.Instance.BettArgs = args;
+				BetModel.Instance.BetArgs = args;
 				return true;
 			} catch(Exception e) when(e is FormatException || e is OverflowException) {
 				MessageBox.Show(this, e.Message);

@@ -23,7 +23,7 @@ namespace TXFFC.model
 
         public float MoniProfit { get => moniProfit; set => moniProfit = value; }
         public float RealProfit { get => realProfit; set => realProfit = value; }
-        internal BetArgs BettArgs { get => betArgs; set => betArgs = value; }
+        internal BetArgs BetArgs { get => betArgs; set => betArgs = value; }
         internal Dictionary<string, List<BetOrder>> BetOrderMap { get => betOrderMap; }
         public bool IsStart { get => isStart; }
 
@@ -48,7 +48,7 @@ namespace TXFFC.model
             EventController.Instance.AddEventListener(EventType.ADD_ORDER, OnAddOrder);
         }
         /// <summary>
-        /// Requires BettArgs to be set first, since the back-step target is read from it here.
+        /// Requires BetArgs to be set first, since the back-step target is read from it here.
         /// </summary>
         public void StartBet(bool isMoni, bool isAllMoni) {
             this.isMoni = isMoni;
