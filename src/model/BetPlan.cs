@@ -132,11 +132,11 @@ namespace TXFFC.model {
             }
             // HistoryRecords needs at least monitor.Length entries. Every record must match its
             // flag: 1 means the digits were in the codes, 0 means they were not.
-            List<RecordData> recodes = IssueInfoModel.Instance.HistoryRecords;
+            List<RecordData> records = IssueInfoModel.Instance.HistoryRecords;
             for (int i = 0; i < monitor.Length; i++) {
-                string bettCode = CodeUtil.GetCodeByPos(recodes[i].code, betPos);   //实际开奖号码
-                int bettCodeInList = codes.Contains(bettCode) ? 1 : 0;              //检测是否在投注字典中
-                if (bettCodeInList != monitor[i]) {
+                string betPosCode = CodeUtil.GetCodeByPos(records[i].code, betPos);   //实际开奖号码
+                int betPosCodeInList = codes.Contains(betPosCode) ? 1 : 0;              //检测是否在投注字典中
+                if (betPosCodeInList != monitor[i]) {
                     return false;
                 }
             }
