@@ -128,7 +128,7 @@ namespace TXFFC.model
                 cancelToken = new CancellationTokenSource();
                 await Task.Delay(2000, cancelToken.Token);
                 DoBet();
-            } catch (TaskCanceledException ex) {
+            } catch (TaskCanceledException) {
                 EventController.Instance.DispatchEvent(EventType.ADD_LOG, "取消投注");
             }
 
@@ -233,7 +233,6 @@ namespace TXFFC.model
         }
         private void CheckProfit() {
             // Stop limits look only at total real profit; simulated profit never stops betting.
-            float realProfit = this.realProfit;
             if (realProfit >= betArgs.stopProfit) {
                 EventController.Instance.DispatchEvent(EventType.ADD_LOG, $"总体盈利{realProfit}，触发止盈");
                 EventController.Instance.DispatchEvent(EventType.STOP_BET, null);
@@ -312,7 +311,7 @@ namespace TXFFC.model
                     order.maxError = betPlans[i].MaxError;
                     order.pos = (int[])betPlans[i].BetPos.Clone();
                     order.state = OrderState.NO_OPEN;
-                    order.piece = betPlans[i].Piece; ;
+                    order.piece = betPlans[i].Piece;
                     order.issue = issue;
                     order.moneyModel = betArgs.moneyModel;
                     // With piece 2, moneyModel 1 and 5 codes, the cost is 10.
