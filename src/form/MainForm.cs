@@ -269,7 +269,7 @@ namespace TXFFC.form {
 						// This reverses the moneyModel formula in SaveSettings: 0.2 / 0.002 = 100,
 						// and Log10 gives 2. Ceiling lifts a float result such as 1.9999 up to the
 						// whole index.
-						this.cbxMoneyModel.SelectedIndex = (int)Math.Ceiling(Math.Log10((Convert.ToSingle(value) / 0.002f)));
+						this.cbxMoneyModel.SelectedIndex = (int)Math.Ceiling(Math.Log10(Convert.ToSingle(value) / 0.002f));
 						continue;
 					} else if("monitor".Equals(fi.Name)) {
 						txtMonitor.Text = value;
